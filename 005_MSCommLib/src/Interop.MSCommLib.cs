@@ -1,0 +1,289 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Collections;
+namespace MSCommLib
+{
+	/// <summary>
+	/// The CommEventConstants enumeration.
+	/// </summary>
+	[Guid("8E6EB360-C3B1-11CF-8E6B-00A0C90F26F8")]
+	public enum CommEventConstants
+	{
+		comEventBreak = 0x3e9,
+		[TypeLibVar((short)0x40)]
+		comEventCTSTO = 0x3ea,
+		[TypeLibVar((short)0x40)]
+		comEventDSRTO = 0x3eb,
+		comEventFrame = 0x3ec,
+		/// <summary>
+		/// No member has 0x3ed, so the values are not contiguous.
+		/// </summary>
+		comEventOverrun = 0x3ee,
+		[TypeLibVar((short)0x40)]
+		comEventCDTO = 0x3ef,
+		comEventRxOver = 0x3f0,
+		comEventRxParity = 0x3f1,
+		comEventTxFull = 0x3f2,
+		comEventDCB = 0x3f3
+	}
+
+	/// <summary>
+	/// The DMSCommEvents interface
+	/// </summary>
+	[TypeLibType((short)0x1010)]
+	[Guid("648A5602-2C6E-101B-82B6-000000000014")]
+	[InterfaceType((short)2)]
+	[ComImport]
+	public interface DMSCommEvents
+	{
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		[DispId(1)]
+		void OnComm();
+	}
+
+	[ClassInterface(ClassInterfaceType.None),]
+	public sealed class DMSCommEvents_SinkHelper : DMSCommEvents
+	{
+		public DMSCommEvents_OnCommEventHandler m_OnCommDelegate;
+		public int m_dwCookie;
+
+		public void OnComm()
+		{
+			if (m_OnCommDelegate!= null)
+			{
+				m_OnCommDelegate();
+			}
+		}
+
+		internal DMSCommEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+			m_OnCommDelegate = null;
+		}
+	}
+
+	[ComVisible(false)]
+	[TypeLibType((short)0x10)]
+	public delegate void DMSCommEvents_OnCommEventHandler();
+
+	internal sealed partial class DMSCommEvents_EventProvider : DMSCommEvents_Event, IDisposable
+	{
+		private UCOMIConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private UCOMIConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			UCOMIConnectionPoint pCP = null;
+			Guid g = new Guid(new byte[] { 
+				0x02, 0x56, 0x8a, 0x64, 0x6e, 0x2c, 0x1b, 0x10, 0x82, 0xb6, 0x00, 0x00, 0x00, 0x00, 0x00, 20
+			 });
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+			m_ConnectionPoint = (UCOMIConnectionPoint)pCP;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public DMSCommEvents_EventProvider(object container)
+		{
+			m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)container);
+		}
+
+		public void add_OnComm(DMSCommEvents_OnCommEventHandler handler)
+		{
+			lock (this)
+			{
+				// The connection point is looked up on the first subscription, so constructing the
+				// provider makes no call on the container.
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				DMSCommEvents_SinkHelper helper = new DMSCommEvents_SinkHelper();
+				int cookie = 0;
+				// Advise runs before the delegate is stored, so an event that arrives in between
+				// reaches a helper whose delegate is still null. OnComm checks for that.
+				m_ConnectionPoint.Advise(helper, out cookie);
+				// Each helper keeps its own cookie because Unadvise needs it to disconnect that
+				// exact sink.
+				helper.m_dwCookie = cookie;
+				helper.m_OnCommDelegate = handler;
+				m_aEventSinkHelpers.Add(helper);
+			}
+		}
+
+		public void remove_OnComm(DMSCommEvents_OnCommEventHandler handler)
+		{
+			lock (this)
+			{
+				int count = m_aEventSinkHelpers.Count;
+				int index = 0;
+				// With no helpers in the list, removal does nothing.
+				if (0 < count)
+				{
+					while (true)
+					{
+						// Only the first helper whose delegate equals the handler is unadvised on
+						// each call. A handler added twice needs two removals.
+						DMSCommEvents_SinkHelper helper = (DMSCommEvents_SinkHelper) m_aEventSinkHelpers[index];
+						if ((helper.m_OnCommDelegate != null) && ((Delegate)helper.m_OnCommDelegate).Equals(handler))
+						{
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+							// Count was read before RemoveAt, so this holds when the removed
+							// helper was the last one. The connection point is then released and
+							// both fields nulled, so the next add_OnComm runs Init again.
+							if (count <= 1)
+							{
+								Marshal.ReleaseComObject(m_ConnectionPoint);
+								m_ConnectionPoint = null;
+								m_aEventSinkHelpers = null;
+							}
+							break;
+						}
+						index++;
+						if (index >= count)
+						{
+							break;
+						}
+					}
+				}
+			}
+		}
+
+		#region IDisposable
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+
+	/// <summary>
+	/// The ErrorConstants enumeration
+	/// </summary>
+	[Guid("7C4FC790-BE64-11CF-95DA-0020AFC28C3B")]
+	public enum ErrorConstants
+	{
+		comInvalidPropertyValue = 0x17c,
+		comGetNotSupported = 0x18a,
+		comSetNotSupported = 0x17f,
+		comPortInvalid = 0x1f42,
+		comPortAlreadyOpen = 0x1f45,
+		comPortOpen = 0x1f40,
+		comNoOpen = 0x1f4c,
+		comSetCommStateFailed = 0x1f4f,
+		comPortNotOpen = 0x1f52,
+		comReadError = 0x1f54,
+		comDCBError = 0x1f55,
+		/// <summary>
+		/// From comBreak on, each value equals the CommEventConstants member with the same suffix.
+		/// For example, comBreak and comEventBreak are both 0x3e9 (1001).
+		/// </summary>
+		[TypeLibVar((short)0x40)]
+		comBreak = 0x3e9,
+		[TypeLibVar((short)0x40)]
+		comCTSTO = 0x3ea,
+		[TypeLibVar((short)0x40)]
+		comDSRTO = 0x3eb,
+		[TypeLibVar((short)0x40)]
+		comFrame = 0x3ec,
+		[TypeLibVar((short)0x40)]
+		comOverrun = 0x3ee,
+		[TypeLibVar((short)0x40)]
+		comCDTO = 0x3ef,
+		[TypeLibVar((short)0x40)]
+		comRxOver = 0x3f0,
+		[TypeLibVar((short)0x40)]
+		comRxParity = 0x3f1,
+		[TypeLibVar((short)0x40)]
+		comTxFull = 0x3f2,
+		[TypeLibVar((short)0x40)]
+		comDCB = 0x3f3
+	}
+
+	/// <summary>
+	/// The HandshakeConstants enumeration
+	/// </summary>
+	[Guid("72F05B40-B530-101B-82B6-000000000014")]
+	public enum HandshakeConstants
+	{
+		comNone = 0,
+		comXOnXoff = 1,
+		comRTS = 2,
+		comRTSXOnXOff = 3
+	}
+
+	/// <summary>
+	/// The HandshakingConstants enumeration
+	/// </summary>
+	[TypeLibType((short)0x10)]
+	[Guid("4B4B0391-6897-11CF-953F-0020AFC28C3B")]
+	public enum HandshakingConstants
+	{
+		/// <summary>
+		/// These values 0 to 3 are the same as in HandshakeConstants.
+		/// </summary>
+		NoHandshaking = 0,
+		XonXoff = 1,
+		RtsCts = 2,
+		XonXoffAndRtsCts = 3
+	}
+
+	/// <summary>
+	/// The IMSComm interface
+	/// </summary>
+	[TypeLibType((short)0x10d0)]
+	[Guid("E6E17E90-DF38-11CF-8E74-00A0C90F26F8")]
+	[DefaultMember("_CommPort")]
+	[ComImport]
+	public interface IMSComm
+	{
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		[TypeLibFunc((short)0x40)]
+		[DispId(-552)]
+		void AboutBox();
+	}
+
+	/// <summary>
+	/// The InputModeConstants enumeration
+	/// </summary>
+	public enum InputModeConstants
+	{
+		comInputModeText,
+		comInputModeBinary
+	}
+
+	[Guid("648A5600-2C6E-101B-82B6-000000000014")]
+	[TypeLibType((short)0x26)]
+	[ComSourceInterfaces("MSCommLib.DMSCommEvents\0\0")]
+	[ClassInterface((short)0)]
+	[ComImport]
+	[DefaultMember("_CommPort")]
+	public class MSCommClass : IMSComm, MSComm, DMSCommEvents_Event
+	{
+		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		[TypeLibFunc((short)0x40)]
+		[DispId(-552)]
+		public virtual extern void AboutBox();
+	}
+
+	/// <summary>
+	/// The OnCommConstants enumeration
+	/// </summary>
+	public enum OnCommConstants
+	{
+		/// <summary>
+		/// Numbering starts at 1, so a default value of 0 matches no member.
+		/// </summary>
+		comEvSend = 1,
+		comEvReceive = 2,
+		comEvCTS = 3,
+		comEvDSR = 4,
+		comEvCD = 5,
+		comEvRing = 6,
+		comEvEOF = 7
+	}
+}
