@@ -163,7 +163,7 @@ namespace proChameleonButton
     /// <summary>
     /// EventProvider implementation for __chameleonButton
     /// </summary>
-    internal sealed class __chameleonButton_EventProvider : __chameleonButton_Event, IDisposable
+    internal sealed partial class __chameleonButton_EventProvider : __chameleonButton_Event, IDisposable
     {
         
         /// <summary>
@@ -736,6 +736,51 @@ namespace proChameleonButton
     {
         
         /// <summary>
+        /// The properties AxchameleonButton reads and writes, by the DispIds the wrapper gives them.
+        /// </summary>
+        [DispId(1745027086)]
+        uint BackColor { get; set; }
+        
+        [DispId(1745027085)]
+        uint ForeColor { get; set; }
+        
+        [DispId(1745027084)]
+        ButtonTypes ButtonType { get; set; }
+        
+        [DispId(1745027083)]
+        string Caption { get; set; }
+        
+        [DispId(1745027082)]
+        bool Enabled { get; set; }
+        
+        [DispId(1745027080)]
+        ColorTypes ColorScheme { get; set; }
+        
+        [DispId(1745027079)]
+        bool ShowFocusRect { get; set; }
+        
+        [DispId(1745027078)]
+        int hwnd { get; }
+        
+        [DispId(1745027077)]
+        bool Stretch { get; set; }
+        
+        [DispId(1745027076)]
+        bool Press { get; set; }
+        
+        [DispId(1745027075)]
+        stdole.StdPicture Picture { get; set; }
+        
+        [DispId(1745027074)]
+        stdole.StdPicture DownPicture { get; set; }
+        
+        [DispId(1745027073)]
+        stdole.StdPicture DisablePicture { get; set; }
+        
+        [DispId(1745027072)]
+        stdole.StdPicture MovePicture { get; set; }
+        
+        /// <summary>
         /// Property get and put share one dispatch id. Late-bound callers tell them apart by invoke
         /// kind, not by id.
         /// </summary>
@@ -770,6 +815,62 @@ namespace proChameleonButton
     [TypeLibType(TypeLibTypeFlags.FControl)]
     public class chameleonButtonClass : _chameleonButton, chameleonButton, __chameleonButton_Event
     {
+        
+        [DispId(1745027086)]
+        public virtual extern uint BackColor { get; set; }
+        
+        [DispId(1745027085)]
+        public virtual extern uint ForeColor { get; set; }
+        
+        [DispId(1745027084)]
+        public virtual extern ButtonTypes ButtonType { get; set; }
+        
+        [DispId(1745027083)]
+        public virtual extern string Caption { get; set; }
+        
+        [DispId(1745027082)]
+        public virtual extern bool Enabled { get; set; }
+        
+        [DispId(1745027080)]
+        public virtual extern ColorTypes ColorScheme { get; set; }
+        
+        [DispId(1745027079)]
+        public virtual extern bool ShowFocusRect { get; set; }
+        
+        [DispId(1745027078)]
+        public virtual extern int hwnd { get; }
+        
+        [DispId(1745027077)]
+        public virtual extern bool Stretch { get; set; }
+        
+        [DispId(1745027076)]
+        public virtual extern bool Press { get; set; }
+        
+        [DispId(1745027075)]
+        public virtual extern stdole.StdPicture Picture { get; set; }
+        
+        [DispId(1745027074)]
+        public virtual extern stdole.StdPicture DownPicture { get; set; }
+        
+        [DispId(1745027073)]
+        public virtual extern stdole.StdPicture DisablePicture { get; set; }
+        
+        [DispId(1745027072)]
+        public virtual extern stdole.StdPicture MovePicture { get; set; }
+        
+        public virtual extern event __chameleonButton_KeyUpEventHandler KeyUp;
+        
+        public virtual extern event __chameleonButton_KeyDownEventHandler KeyDown;
+        
+        public virtual extern event __chameleonButton_KeyPressEventHandler KeyPress;
+        
+        public virtual extern event __chameleonButton_MouseUpEventHandler MouseUp;
+        
+        public virtual extern event __chameleonButton_MouseMoveEventHandler MouseMove;
+        
+        public virtual extern event __chameleonButton_MouseDownEventHandler MouseDown;
+        
+        public virtual extern event __chameleonButton_ClickEventHandler Click;
         
         /// <summary>
         /// These members have no managed body; every call goes straight to the COM object.

@@ -65,7 +65,6 @@ namespace MSCommLib
 	}
 
 	[ComVisible(false)]
-	[TypeLibType((short)0x10)]
 	public delegate void DMSCommEvents_OnCommEventHandler();
 
 	internal sealed partial class DMSCommEvents_EventProvider : DMSCommEvents_Event, IDisposable
@@ -155,7 +154,7 @@ namespace MSCommLib
 		#region IDisposable
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 		#endregion
@@ -241,6 +240,69 @@ namespace MSCommLib
 	[ComImport]
 	public interface IMSComm
 	{
+		/// <summary>
+		/// The properties AxMSComm reads and writes, by the DispIds the wrapper gives them.
+		/// </summary>
+		[DispId(1)]
+		bool CDHolding { get; set; }
+		[DispId(2)]
+		int CDTimeout { get; set; }
+		[DispId(3)]
+		int CommID { get; set; }
+		[DispId(4)]
+		short CommPort { get; set; }
+		[DispId(0)]
+		short _CommPort { get; set; }
+		[DispId(5)]
+		bool CTSHolding { get; set; }
+		[DispId(6)]
+		int CTSTimeout { get; set; }
+		[DispId(7)]
+		bool DSRHolding { get; set; }
+		[DispId(8)]
+		int DSRTimeout { get; set; }
+		[DispId(9)]
+		bool DTREnable { get; set; }
+		[DispId(10)]
+		HandshakeConstants Handshaking { get; set; }
+		[DispId(11)]
+		short InBufferSize { get; set; }
+		[DispId(12)]
+		short InBufferCount { get; set; }
+		[DispId(13)]
+		bool Break { get; set; }
+		[DispId(14)]
+		short InputLen { get; set; }
+		[DispId(15)]
+		int Interval { get; set; }
+		[DispId(16)]
+		bool NullDiscard { get; set; }
+		[DispId(17)]
+		short OutBufferSize { get; set; }
+		[DispId(18)]
+		short OutBufferCount { get; set; }
+		[DispId(19)]
+		string ParityReplace { get; set; }
+		[DispId(20)]
+		bool PortOpen { get; set; }
+		[DispId(21)]
+		short RThreshold { get; set; }
+		[DispId(22)]
+		bool RTSEnable { get; set; }
+		[DispId(23)]
+		string Settings { get; set; }
+		[DispId(24)]
+		short SThreshold { get; set; }
+		[DispId(25)]
+		object Output { get; set; }
+		[DispId(26)]
+		object Input { get; set; }
+		[DispId(27)]
+		short CommEvent { get; set; }
+		[DispId(28)]
+		bool EOFEnable { get; set; }
+		[DispId(29)]
+		InputModeConstants InputMode { get; set; }
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		[TypeLibFunc((short)0x40)]
 		[DispId(-552)]
@@ -264,6 +326,67 @@ namespace MSCommLib
 	[DefaultMember("_CommPort")]
 	public class MSCommClass : IMSComm, MSComm, DMSCommEvents_Event
 	{
+		[DispId(1)]
+		public virtual extern bool CDHolding { get; set; }
+		[DispId(2)]
+		public virtual extern int CDTimeout { get; set; }
+		[DispId(3)]
+		public virtual extern int CommID { get; set; }
+		[DispId(4)]
+		public virtual extern short CommPort { get; set; }
+		[DispId(0)]
+		public virtual extern short _CommPort { get; set; }
+		[DispId(5)]
+		public virtual extern bool CTSHolding { get; set; }
+		[DispId(6)]
+		public virtual extern int CTSTimeout { get; set; }
+		[DispId(7)]
+		public virtual extern bool DSRHolding { get; set; }
+		[DispId(8)]
+		public virtual extern int DSRTimeout { get; set; }
+		[DispId(9)]
+		public virtual extern bool DTREnable { get; set; }
+		[DispId(10)]
+		public virtual extern HandshakeConstants Handshaking { get; set; }
+		[DispId(11)]
+		public virtual extern short InBufferSize { get; set; }
+		[DispId(12)]
+		public virtual extern short InBufferCount { get; set; }
+		[DispId(13)]
+		public virtual extern bool Break { get; set; }
+		[DispId(14)]
+		public virtual extern short InputLen { get; set; }
+		[DispId(15)]
+		public virtual extern int Interval { get; set; }
+		[DispId(16)]
+		public virtual extern bool NullDiscard { get; set; }
+		[DispId(17)]
+		public virtual extern short OutBufferSize { get; set; }
+		[DispId(18)]
+		public virtual extern short OutBufferCount { get; set; }
+		[DispId(19)]
+		public virtual extern string ParityReplace { get; set; }
+		[DispId(20)]
+		public virtual extern bool PortOpen { get; set; }
+		[DispId(21)]
+		public virtual extern short RThreshold { get; set; }
+		[DispId(22)]
+		public virtual extern bool RTSEnable { get; set; }
+		[DispId(23)]
+		public virtual extern string Settings { get; set; }
+		[DispId(24)]
+		public virtual extern short SThreshold { get; set; }
+		[DispId(25)]
+		public virtual extern object Output { get; set; }
+		[DispId(26)]
+		public virtual extern object Input { get; set; }
+		[DispId(27)]
+		public virtual extern short CommEvent { get; set; }
+		[DispId(28)]
+		public virtual extern bool EOFEnable { get; set; }
+		[DispId(29)]
+		public virtual extern InputModeConstants InputMode { get; set; }
+		public virtual extern event DMSCommEvents_OnCommEventHandler OnComm;
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		[TypeLibFunc((short)0x40)]
 		[DispId(-552)]

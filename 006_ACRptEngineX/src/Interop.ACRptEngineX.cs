@@ -53,7 +53,7 @@ namespace ACRptEngineX
 		
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
 			// This keeps the collector from finalizing the object a second time after Dispose has
 			// cleaned up.
 			GC.SuppressFinalize(this);

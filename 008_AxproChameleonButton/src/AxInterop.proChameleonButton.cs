@@ -399,7 +399,7 @@ namespace AxproChameleonButton {
             }
             // Exposed as a method, with the Ctl prefix, so it does not clash with Control.Font.
             // The component's IFont is converted into a Font.
-            return AxHost.GetFontFromIFont(ocx.Font);
+            return AxHost.GetFontFromIFont(ocx.get_Font());
         }
         
         protected override void CreateSink() {
