@@ -21,24 +21,28 @@ sealed class TdsConnection(TcpClient client, string postgres)
     public void Serve()
     {
         using (client)
-        using (var session = new TSqlSession(postgres))
         {
             try
             {
+                using var session = new TSqlSession(postgres);
                 while (ReadMessage() is var (type, payload))
                 {
                     switch (type)
                     {
                         case 0x12: Send(PreloginResponse()); break;
                         case 0x10: Send(LoginResponse()); break;
-                        case 0x01: Respond(session, Ucs2(payload, SkipAllHeaders(payload)), new()); break;
-                        case 0x03: Respond(session, ReadRpc(payload, out var parameters), parameters); break;
+                        case 0x01: Respond(session, () => (Ucs2(payload, SkipAllHeaders(payload)), new())); break;
+                        case 0x03: Respond(session, () => (ReadRpc(payload, out var parameters), parameters)); break;
                         case 0x06: Send(new TokenWriter().Done(0x0020, 0, false).ToArray()); break;
                         default: Send(new TokenWriter().Error("TDS message type " + type + " is not supported by the stand-in").ToArray()); break;
                     }
                 }
             }
             catch (IOException) { }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("connection closed: " + e.Message);
+            }
         }
     }
 
@@ -110,11 +114,12 @@ sealed class TdsConnection(TcpClient client, string postgres)
         return tokens.Done(0, 0, false).ToArray();
     }
 
-    void Respond(TSqlSession session, string sql, Dictionary<string, object> parameters)
+    void Respond(TSqlSession session, Func<(string, Dictionary<string, object>)> request)
     {
         var tokens = new TokenWriter();
         try
         {
+            var (sql, parameters) = request();
             var results = session.Execute(sql, parameters);
             foreach (var result in results)
             {
