@@ -185,20 +185,8 @@ sealed class TdsConnection(TcpClient client, string postgres)
                     (0x68, _) => data[0] != 0,
                     (0x6D, 4) => (double)BitConverter.ToSingle(data),
                     (0x6D, _) => BitConverter.ToDouble(data),
-                    (_, 4) => BaseDate.AddDays(BitConverter.ToUInt16(data)).AddMinutes(BitConverter.ToUInt16(data, 2)),
                     _ => BaseDate.AddDays(BitConverter.ToInt32(data)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(data, 4) * 10 / 3.0))
                 };
-            }
-            case 0x6A: case 0x6C: // DECIMALN, NUMERICN
-            {
-                reader.ReadBytes(2);
-                byte scale = reader.ReadByte();
-                byte length = reader.ReadByte();
-                if (length == 0) return null;
-                bool positive = reader.ReadByte() == 1;
-                var magnitude = new System.Numerics.BigInteger(reader.ReadBytes(length - 1), isUnsigned: true);
-                decimal value = (decimal)magnitude / (decimal)Math.Pow(10, scale);
-                return positive ? value : -value;
             }
             case 0xE7: case 0xA7: // NVARCHAR, BIGVARCHR
             {
