@@ -131,6 +131,40 @@ namespace Dental.Tests
         }
 
         [Fact]
+        public void noMatchingOrdersGiveNoCountsOrStatistics()
+        {
+            OrderDB orderDB = new OrderDB(Db.connect());
+            string condition = " AND e.id = 899";
+            ArrayList kinds = orderDB.getProdutList(condition);
+
+            Assert.Empty(orderDB.getOrderProductsCount(kinds, condition));
+            Assert.Empty(orderDB.getOrderStatByArea(kinds, condition));
+            Assert.Empty(orderDB.getOrderStatByHospital(kinds, condition));
+            Assert.Empty(orderDB.getOrderStatByDoctor(kinds, condition));
+        }
+
+        [Fact]
+        public void statisticsKeepAHospitalPerAreaAndADoctorPerHospital()
+        {
+            Db.insert("mechanic", "id", 900, "area", "华北", "hname", "协和医院", "dname", "王医生");
+            Db.insert("mechanic", "id", 901, "area", "华北", "hname", "中山医院", "dname", "王医生");
+            Db.insert("mechanic", "id", 902, "area", "华南", "hname", "中山医院", "dname", "王医生");
+            Db.insert("mdetail", "id", 9000, "mid", 900, "toothkind", "烤瓷牙", "tposition", "16", "price", 300.0);
+            Db.insert("mdetail", "id", 9010, "mid", 901, "toothkind", "烤瓷牙", "tposition", "16", "price", 400.0);
+            Db.insert("mdetail", "id", 9020, "mid", 902, "toothkind", "烤瓷牙", "tposition", "16", "price", 500.0);
+            OrderDB orderDB = new OrderDB(Db.connect());
+            string condition = " AND e.id BETWEEN 900 AND 902";
+            ArrayList kinds = orderDB.getProdutList(condition);
+
+            foreach (ArrayList stats in new[] { orderDB.getOrderStatByHospital(kinds, condition), orderDB.getOrderStatByDoctor(kinds, condition) })
+            {
+                double[] prices = Array.ConvertAll(stats.ToArray(), stat => ((OrderStatDetail)stat).getProductsPrice()[0]);
+                Array.Sort(prices);
+                Assert.Equal(new[] { 300.0, 400.0, 500.0 }, prices);
+            }
+        }
+
+        [Fact]
         public void badConditionsAndUnreachableServersGiveCurrentException()
         {
             CurrentException e = Assert.Throws<CurrentException>(() => new OrderDB(Db.connect()).getOrderCount(" AND e.id = = 1"));

@@ -67,12 +67,16 @@ namespace Dental.Tests
         }
 
         [Fact]
-        public void missingTeethAloneAreDrawnBesideJawMarkers()
+        public void missingTeethAloneAreDrawnWithOrWithoutJawMarkers()
         {
             using (Bitmap bitmap = new ToothPosition().getToothPositionBmp("5", "16"))
             {
                 Assert.True(count(bitmap, 0, 0, 72, 14, red) > 0);
                 Assert.True(count(bitmap, 150, 0, 30, 15, dark) > 0);
+            }
+            using (Bitmap bitmap = new ToothPosition().getToothPositionBmp("", "16"))
+            {
+                Assert.True(count(bitmap, 0, 0, 72, 14, red) > 0);
             }
         }
     }

@@ -45,9 +45,16 @@ namespace Dental.Tests
         {
             Assert.Equal(new object[] { "该部门不能加工任何产品", "该员工不能加工任何产品", "该部门已经加工了所有工序" },
                 order(product("", "", "", "")).cannotInsertReasons().ToArray());
-            // The loop stops at the product without employee steps, so the employee counts as done.
+            // No product has employee steps, so none leaves the employee unfinished.
             Assert.Equal(new object[] { "该员工不能加工任何产品", "该员工已经加工了所有工序" },
                 order(product("车瓷/上瓷", "车瓷", "", "")).cannotInsertReasons().ToArray());
+        }
+
+        [Fact]
+        public void aProductWithoutStepsDoesNotHideTheLaterOnes()
+        {
+            Assert.True(order(product("", "", "", ""), product("车瓷/上瓷", "车瓷", "上瓷", "")).canInsert());
+            Assert.True(order(product("车瓷/上瓷", "车瓷", "", ""), product("车瓷/上瓷", "车瓷", "上瓷", "")).canInsert());
         }
 
         [Fact]

@@ -1293,10 +1293,13 @@ namespace DentalLibrary.order
                     }
                 }
                 //初始化
-                orders = new OrderDetail();
-                orders.setOrderId(tempId.ToString());
-                orders.setProductsCount(count);
-                ordersList.Add(orders); //加入list对象
+                if (rd.HasRows)
+                {
+                    orders = new OrderDetail();
+                    orders.setOrderId(tempId.ToString());
+                    orders.setProductsCount(count);
+                    ordersList.Add(orders); //加入list对象
+                }
             }
             catch (Exception e1)
             { //捕获异常
@@ -1386,11 +1389,13 @@ namespace DentalLibrary.order
                     }
                 }
                 //初始化
-                orderStat = new OrderStatDetail();
-                orderStat.setArea(area);
-                orderStat.setProductsCount(count);
-                orderStat.setProductsPrice(price);
-                ordersStatList.Add(orderStat); //加入list对象
+                if (rd.HasRows) {
+                    orderStat = new OrderStatDetail();
+                    orderStat.setArea(area);
+                    orderStat.setProductsCount(count);
+                    orderStat.setProductsPrice(price);
+                    ordersStatList.Add(orderStat); //加入list对象
+                }
             }
             catch (Exception e1)
             { //捕获异常
@@ -1454,7 +1459,7 @@ namespace DentalLibrary.order
 
                 while (rd.Read()) {
 
-                    if (rd["hospital"].ToString() == hosp) {
+                    if (rd["hospital"].ToString() == hosp && rd["area"].ToString() == area) {
                         for (int i = 0; i < productsListArr.Count; i++) {
                             if (rd["product"].ToString() == productsListArr[i].ToString()) {
                                 count[i] = int.Parse(rd["productsCount"].ToString());
@@ -1484,12 +1489,14 @@ namespace DentalLibrary.order
                     }
                 }
                 //初始化
-                orderStat = new OrderStatDetail();
-                orderStat.setHospital(hosp);
-                orderStat.setArea(area);
-                orderStat.setProductsCount(count);
-                orderStat.setProductsPrice(price);
-                ordersStatList.Add(orderStat); //加入list对象
+                if (rd.HasRows) {
+                    orderStat = new OrderStatDetail();
+                    orderStat.setHospital(hosp);
+                    orderStat.setArea(area);
+                    orderStat.setProductsCount(count);
+                    orderStat.setProductsPrice(price);
+                    ordersStatList.Add(orderStat); //加入list对象
+                }
             }
             catch (Exception e1)
             { //捕获异常
@@ -1556,7 +1563,7 @@ namespace DentalLibrary.order
 
                 while (rd.Read()) {
 
-                    if (rd["doctor"].ToString() == doctor) {
+                    if (rd["doctor"].ToString() == doctor && rd["hospital"].ToString() == hospital && rd["area"].ToString() == area) {
                         for (int i = 0; i < productsListArr.Count; i++) {
                             if (rd["product"].ToString() == productsListArr[i].ToString()) {
                                 count[i] = int.Parse(rd["productsCount"].ToString());
@@ -1588,13 +1595,15 @@ namespace DentalLibrary.order
                     }
                 }
                 //初始化
-                orderStat = new OrderStatDetail();
-                orderStat.setDoctor(doctor);
-                orderStat.setHospital(hospital);
-                orderStat.setArea(area);
-                orderStat.setProductsCount(count);
-                orderStat.setProductsPrice(price);
-                ordersStatList.Add(orderStat); //加入list对象
+                if (rd.HasRows) {
+                    orderStat = new OrderStatDetail();
+                    orderStat.setDoctor(doctor);
+                    orderStat.setHospital(hospital);
+                    orderStat.setArea(area);
+                    orderStat.setProductsCount(count);
+                    orderStat.setProductsPrice(price);
+                    ordersStatList.Add(orderStat); //加入list对象
+                }
             }
             catch (Exception e1)
             { //捕获异常

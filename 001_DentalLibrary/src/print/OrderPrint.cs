@@ -25,6 +25,7 @@ namespace DentalLibrary.print
 			e.Clear(Color.White);
 			
 			drawOrderState(finishState,sendState,e);
+			e.Dispose();
 
 			return bitmap;
 		}
@@ -56,6 +57,9 @@ namespace DentalLibrary.print
 			g.DrawString("发",font,System.Drawing.Brushes.Black,new RectangleF(35,5,20,20),format);
 			}
 
+			pen1.Dispose();
+			font.Dispose();
+			format.Dispose();
 		}
 
 	}

@@ -26,6 +26,7 @@ namespace DentalLibrary.print
 			g.Clear(Color.White);
 
 			drawToothPosition(teethPositionStr,0,0,1,g);
+			g.Dispose();
 
 			return bitmap;
 		}
@@ -42,6 +43,7 @@ namespace DentalLibrary.print
 			g.Clear(Color.White);
 
 			drawToothPosition(teethPositionStr,lostTeethPositionStr,0,0,1,g);
+			g.Dispose();
 
 			return bitmap;
 		}
@@ -154,6 +156,11 @@ namespace DentalLibrary.print
 			{
 				g.DrawString(bottomPositionName,Font1,Brushes.Black,new RectangleF(X+width,Y+height/2,FontSize*4,height/2),drawFormatRT);
 			}
+
+			blackPen.Dispose();
+			Font1.Dispose();
+			drawFormatLT.Dispose();
+			drawFormatRT.Dispose();
 		}
 
 		public void drawToothPosition(String teethPositionStr,String lostTeethPositionStr,int X,int Y,int zoom ,Graphics g)
@@ -228,14 +235,15 @@ namespace DentalLibrary.print
 			teethPositionStr = string.Join("/",toothPositArr);
 
 			// With only jaw markers, the missing teeth are added as entries flagged "1" so they
-			// still get drawn. Example: "16/25" becomes "161/251/" before the marked list.
+			// still get drawn. Example: "16/25" becomes "161/251/" before the marked list; with no
+			// marked list the trailing "/" is trimmed.
 			if(topjaw)
 			{
 				if(lostTeethPositionStr!="")
 				{
 					String newLostTeethPositionStr = lostTeethPositionStr+"/";
 					newLostTeethPositionStr=newLostTeethPositionStr.Replace("/","1/");
-					teethPositionStr = newLostTeethPositionStr+teethPositionStr;
+					teethPositionStr = (newLostTeethPositionStr+teethPositionStr).TrimEnd('/');
 				}
 			}
 			
@@ -400,6 +408,12 @@ namespace DentalLibrary.print
 			{
 				g.DrawString(bottomPositionName,Font1,Brushes.Black,new RectangleF(X+width,Y+height/2,FontSize*4,height/2),drawFormatLT);
 			}
+
+			blackPen.Dispose();
+			Font1.Dispose();
+			drawFormatLT.Dispose();
+			drawFormatRT.Dispose();
+			drawFormatPad.Dispose();
 		}
 	}
 }

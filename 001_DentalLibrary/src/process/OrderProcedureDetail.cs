@@ -45,8 +45,8 @@ namespace DentalLibrary.process
 		}
 
 		/// <summary>
-		/// Collects the reasons an assignment is refused. The loop stops at the first product with
-		/// no department step or no employee step, so later products are never checked.
+		/// Collects the reasons an assignment is refused. A product with no department step, or no
+		/// employee step, is skipped for the checks that follow, and the later products are checked.
 		/// </summary>
 		public ArrayList cannotInsertReasons()
 		{
@@ -75,7 +75,7 @@ namespace DentalLibrary.process
 					
 					if(productProcedureDetail.getDepartmentProcedureName()=="")
 					{
-						break;
+						continue;
 					}
 					else
 					{
@@ -91,7 +91,7 @@ namespace DentalLibrary.process
 
 					if(productProcedureDetail.getEmployeeProcedureName()=="")
 					{
-						break;
+						continue;
 					}
 					else
 					{
