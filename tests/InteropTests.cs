@@ -78,6 +78,8 @@ namespace Dental.Tests
             MSCommLib.DMSCommEvents_Event events = new MSCommLib.DMSCommEvents_EventProvider(control);
             int first = 0, second = 0;
             MSCommLib.DMSCommEvents_OnCommEventHandler firstHandler = delegate { first++; };
+            // Removing a handler that was never added does nothing.
+            events.OnComm -= firstHandler;
             events.OnComm += firstHandler;
             events.OnComm += delegate { second++; };
             ConnectionPointStub point = control.getConnectionPoint(typeof(MSCommLib.DMSCommEvents).GUID);
@@ -99,6 +101,7 @@ namespace Dental.Tests
             proChameleonButton.__chameleonButton_Event events = new proChameleonButton.__chameleonButton_EventProvider(control);
             int clicks = 0;
             proChameleonButton.__chameleonButton_ClickEventHandler click = delegate { clicks++; };
+            events.Click -= click;
             events.Click += click;
             events.KeyPress += delegate(ref short keyAscii) { keyAscii = 65; };
             ConnectionPointStub point = control.getConnectionPoint(typeof(proChameleonButton.__chameleonButton).GUID);
@@ -120,6 +123,7 @@ namespace Dental.Tests
             MSFlexGridLib.DMSFlexGridEvents_Event events = new MSFlexGridLib.DMSFlexGridEvents_EventProvider(grid);
             int rowColChanges = 0;
             MSFlexGridLib.DMSFlexGridEvents_RowColChangeEventHandler rowColChange = delegate { rowColChanges++; };
+            events.RowColChange -= rowColChange;
             events.RowColChange += rowColChange;
             events.Compare += delegate(int row1, int row2, ref short cmp) { cmp = (short)Math.Sign(row1 - row2); };
             ConnectionPointStub point = grid.getConnectionPoint(typeof(MSFlexGridLib.DMSFlexGridEvents).GUID);

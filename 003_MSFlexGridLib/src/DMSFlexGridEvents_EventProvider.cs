@@ -55,7 +55,7 @@ namespace MSFlexGridLib
         /// </summary>
         private void UnadviseSinkHelper(Func<DMSFlexGridEvents_SinkHelper, Delegate> eventDelegate, Delegate handler)
         {
-            int count = m_aEventSinkHelpers.Count;
+            int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < count); i++)
             {
                 DMSFlexGridEvents_SinkHelper tmpSinkHelper = ((DMSFlexGridEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -516,10 +516,24 @@ namespace MSFlexGridLib
         }
 
         /// <summary>
-        /// This only suppresses finalization; sinks are disconnected through the remove methods.
+        /// Unadvises the sinks still advised and releases the connection point, as the last remove
+        /// does, so the grid no longer calls the handlers.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    foreach (DMSFlexGridEvents_SinkHelper tmpSinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }

@@ -255,8 +255,8 @@ namespace proChameleonButton
             {
                 // Count is read once before the loop. That only works because the loop breaks
                 // right after the first removal, so the shortened list is never indexed past its
-                // new end.
-                int count = m_aEventSinkHelpers.Count;
+                // new end. With no list (before the first add, or after the last remove) it is 0.
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -315,7 +315,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -364,7 +364,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -413,7 +413,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -462,7 +462,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -511,7 +511,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -560,7 +560,7 @@ namespace proChameleonButton
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; (i < count); i++)
                 {
                     __chameleonButton_SinkHelper tmpSinkHelper = ((__chameleonButton_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -592,10 +592,24 @@ namespace proChameleonButton
         }
 
         /// <summary>
-        /// This only suppresses finalization; sinks are disconnected through the remove methods.
+        /// Unadvises the sinks still advised and releases the connection point, as the last remove
+        /// does, so the control no longer calls the handlers.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    foreach (__chameleonButton_SinkHelper tmpSinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
 

@@ -116,9 +116,9 @@ namespace MSCommLib
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
-				// With no helpers in the list, removal does nothing.
+				// With no list, or no helpers in it, removal does nothing.
 				if (0 < count)
 				{
 					while (true)
@@ -154,6 +154,19 @@ namespace MSCommLib
 		#region IDisposable
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (DMSCommEvents_SinkHelper helper in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
