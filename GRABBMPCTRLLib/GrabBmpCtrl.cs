@@ -16,15 +16,15 @@ namespace GRABBMPCTRLLib
     /// The control's event dispinterface. It declares no events the program handles.
     /// </summary>
     [ComImport]
-    [InterfaceType((short)2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("0C52E646-4863-4944-B9E1-979BC5E2C732")]
-    [TypeLibType((short)4096)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DGrabBmpCtrlEvents
     {
     }
 
     [ComVisible(false)]
-    [TypeLibType((short)16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComEventInterface(typeof(_DGrabBmpCtrlEvents), typeof(_DGrabBmpCtrlEvents_EventProvider))]
     public interface _DGrabBmpCtrlEvents_Event
     {

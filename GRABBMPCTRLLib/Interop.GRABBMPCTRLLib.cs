@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 
 namespace GRABBMPCTRLLib
 {
-    [ClassInterface((short)0)]
-    [TypeLibType((short)34)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [Guid("AC5AB051-6594-41E7-982F-C53CF51D38DB")]
     [ComSourceInterfaces("GRABBMPCTRLLib._DGrabBmpCtrlEvents\0\0")]
     [ComImport]
@@ -42,9 +42,9 @@ namespace GRABBMPCTRLLib
     /// The ids must match the control's, but member order here does not matter.
     /// </summary>
     [ComImport]
-    [InterfaceType((short)2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("0847A45B-39A8-4BBB-A3A0-F372DDE603CB")]
-    [TypeLibType((short)4112)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     public interface _DGrabBmpCtrl
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]

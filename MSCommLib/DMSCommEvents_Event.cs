@@ -17,7 +17,7 @@ namespace MSCommLib
 	/// sink on the control's DMSCommEvents connection point.
 	/// </summary>
 	[ComEventInterface(typeof(DMSCommEvents), typeof(DMSCommEvents_EventProvider))]
-	[TypeLibType((short)0x10)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public interface DMSCommEvents_Event
 	{

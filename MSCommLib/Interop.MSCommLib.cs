@@ -12,16 +12,16 @@ namespace MSCommLib
 	public enum CommEventConstants
 	{
 		comEventBreak = 0x3e9,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comEventCTSTO = 0x3ea,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comEventDSRTO = 0x3eb,
 		comEventFrame = 0x3ec,
 		/// <summary>
 		/// No member has 0x3ed, so the values are not contiguous.
 		/// </summary>
 		comEventOverrun = 0x3ee,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comEventCDTO = 0x3ef,
 		comEventRxOver = 0x3f0,
 		comEventRxParity = 0x3f1,
@@ -32,9 +32,9 @@ namespace MSCommLib
 	/// <summary>
 	/// The DMSCommEvents interface
 	/// </summary>
-	[TypeLibType((short)0x1010)]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	[Guid("648A5602-2C6E-101B-82B6-000000000014")]
-	[InterfaceType((short)2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport]
 	public interface DMSCommEvents
 	{
@@ -194,25 +194,25 @@ namespace MSCommLib
 		/// From comBreak on, each value equals the CommEventConstants member with the same suffix.
 		/// For example, comBreak and comEventBreak are both 0x3e9 (1001).
 		/// </summary>
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comBreak = 0x3e9,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comCTSTO = 0x3ea,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comDSRTO = 0x3eb,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comFrame = 0x3ec,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comOverrun = 0x3ee,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comCDTO = 0x3ef,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comRxOver = 0x3f0,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comRxParity = 0x3f1,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comTxFull = 0x3f2,
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar(TypeLibVarFlags.FHidden)]
 		comDCB = 0x3f3
 	}
 
@@ -231,7 +231,7 @@ namespace MSCommLib
 	/// <summary>
 	/// The HandshakingConstants enumeration
 	/// </summary>
-	[TypeLibType((short)0x10)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[Guid("4B4B0391-6897-11CF-953F-0020AFC28C3B")]
 	public enum HandshakingConstants
 	{
@@ -247,7 +247,7 @@ namespace MSCommLib
 	/// <summary>
 	/// The IMSComm interface
 	/// </summary>
-	[TypeLibType((short)0x10d0)]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("E6E17E90-DF38-11CF-8E74-00A0C90F26F8")]
 	[DefaultMember("_CommPort")]
 	[ComImport]
@@ -317,7 +317,7 @@ namespace MSCommLib
 		[DispId(29)]
 		InputModeConstants InputMode { get; set; }
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[TypeLibFunc((short)0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(-552)]
 		void AboutBox();
 	}
@@ -332,9 +332,9 @@ namespace MSCommLib
 	}
 
 	[Guid("648A5600-2C6E-101B-82B6-000000000014")]
-	[TypeLibType((short)0x26)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl)]
 	[ComSourceInterfaces("MSCommLib.DMSCommEvents\0\0")]
-	[ClassInterface((short)0)]
+	[ClassInterface(ClassInterfaceType.None)]
 	[ComImport]
 	[DefaultMember("_CommPort")]
 	public class MSCommClass : IMSComm, MSComm, DMSCommEvents_Event
@@ -401,7 +401,7 @@ namespace MSCommLib
 		public virtual extern InputModeConstants InputMode { get; set; }
 		public virtual extern event DMSCommEvents_OnCommEventHandler OnComm;
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		[TypeLibFunc((short)0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(-552)]
 		public virtual extern void AboutBox();
 	}

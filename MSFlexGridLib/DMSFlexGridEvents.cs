@@ -9,7 +9,7 @@ namespace MSFlexGridLib
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("609602E0-531B-11CF-91F6-C2863C385E30")]
-    [TypeLibType((short)4112)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     public interface DMSFlexGridEvents
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
@@ -168,7 +168,7 @@ namespace MSFlexGridLib
     /// on the grid's DMSFlexGridEvents connection point.
     /// </summary>
     [ComEventInterface(typeof(DMSFlexGridEvents), typeof(DMSFlexGridEvents_EventProvider))]
-    [TypeLibType((short)16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public interface DMSFlexGridEvents_Event
     {
