@@ -33,7 +33,7 @@ namespace ACRptEngineX
 		private void Init()
 		{
 			UCOMIConnectionPoint pCP = null;
-			Guid tmp = new Guid("9034D8DA-2965-479F-8C2A-258C86C5135D");
+			Guid tmp = typeof(IACRptEngineEvents).GUID;
 			// A failed HRESULT here surfaces as a COMException, which leaves the list unset.
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
 			m_ConnectionPoint = pCP;
@@ -45,9 +45,9 @@ namespace ACRptEngineX
 		/// The cast throws if the object is not a connection point container, and no lookup happens
 		/// until Init runs.
 		/// </summary>
-		public IACRptEngineEvents_EventProvider(Object  RetVal)
+		public IACRptEngineEvents_EventProvider(Object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer) RetVal;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer) container;
 			
 		}
 		

@@ -91,9 +91,9 @@ namespace GRABBMPCTRLLib
         private void Init()
         {
             UCOMIConnectionPoint ppCP = null;
-            Guid iIDDGrabBmpCtrlEvents = new Guid(new byte[] { 70, 230, 82, 12, 99, 0x48, 0x44, 0x49, 0xb9, 0xe1, 0x97, 0x9b, 0xc5, 0xe2, 0xc7, 50 });
+            Guid iIDDGrabBmpCtrlEvents = typeof(_DGrabBmpCtrlEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iIDDGrabBmpCtrlEvents, out ppCP);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

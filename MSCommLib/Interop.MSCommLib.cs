@@ -43,7 +43,7 @@ namespace MSCommLib
 		void OnComm();
 	}
 
-	[ClassInterface(ClassInterfaceType.None),]
+	[ClassInterface(ClassInterfaceType.None)]
 	public sealed class DMSCommEvents_SinkHelper : DMSCommEvents
 	{
 		public DMSCommEvents_OnCommEventHandler m_OnCommDelegate;
@@ -76,11 +76,9 @@ namespace MSCommLib
 		private void Init()
 		{
 			UCOMIConnectionPoint pCP = null;
-			Guid g = new Guid(new byte[] { 
-				0x02, 0x56, 0x8a, 0x64, 0x6e, 0x2c, 0x1b, 0x10, 0x82, 0xb6, 0x00, 0x00, 0x00, 0x00, 0x00, 20
-			 });
+			Guid g = typeof(DMSCommEvents).GUID;
 			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-			m_ConnectionPoint = (UCOMIConnectionPoint)pCP;
+			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -126,7 +124,7 @@ namespace MSCommLib
 						// Only the first helper whose delegate equals the handler is unadvised on
 						// each call. A handler added twice needs two removals.
 						DMSCommEvents_SinkHelper helper = (DMSCommEvents_SinkHelper) m_aEventSinkHelpers[index];
-						if ((helper.m_OnCommDelegate != null) && ((Delegate)helper.m_OnCommDelegate).Equals(handler))
+						if ((helper.m_OnCommDelegate != null) && helper.m_OnCommDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(helper.m_dwCookie);

@@ -189,23 +189,7 @@ namespace proChameleonButton
             UCOMIConnectionPoint tmpConnectionPoint = null;
             // This IID names the outgoing event interface whose connection point this provider
             // uses.
-            Guid tmpIID = new Guid(new byte[] {
-                        252,
-                        179,
-                        145,
-                        31,
-                        109,
-                        186,
-                        177,
-                        70,
-                        183,
-                        143,
-                        253,
-                        64,
-                        157,
-                        193,
-                        39,
-                        167});
+            Guid tmpIID = typeof(__chameleonButton).GUID;
             // A failing HRESULT here surfaces as an exception before the assignment below, so
             // m_ConnectionPoint stays null and the next add tries Init again.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
