@@ -46,69 +46,69 @@ namespace MSFlexGridLib
         /// The arguments are passed by ref so a handler can change them, for example to set the
         /// drop effect, and the change goes back to the grid.
         /// </summary>
-        public void OLEDragDrop(ref DataObject a, ref int b, ref short c, ref short d, ref float e, ref float f)
+        public void OLEDragDrop(ref DataObject Data, ref int Effect, ref short Button, ref short Shift, ref float x, ref float y)
         {
             // The field is read twice, once for the check and once for the call. If another thread
             // clears it in between, the call would be made on null.
             if (this.m_OLEDragDropDelegate != null)
             {
-                this.m_OLEDragDropDelegate(ref a, ref b, ref c, ref d, ref e, ref f);
+                this.m_OLEDragDropDelegate(ref Data, ref Effect, ref Button, ref Shift, ref x, ref y);
             }
         }
 
-        public void OLEDragOver(ref DataObject a, ref int b, ref short c, ref short d, ref float e, ref float f, ref short g)
+        public void OLEDragOver(ref DataObject Data, ref int Effect, ref short Button, ref short Shift, ref float x, ref float y, ref short State)
         {
             if (this.m_OLEDragOverDelegate != null)
             {
-                this.m_OLEDragOverDelegate(ref a, ref b, ref c, ref d, ref e, ref f, ref g);
+                this.m_OLEDragOverDelegate(ref Data, ref Effect, ref Button, ref Shift, ref x, ref y, ref State);
             }
         }
 
-        public void OLECompleteDrag(ref int a)
+        public void OLECompleteDrag(ref int Effect)
         {
             if (this.m_OLECompleteDragDelegate != null)
             {
-                this.m_OLECompleteDragDelegate(ref a);
+                this.m_OLECompleteDragDelegate(ref Effect);
             }
         }
 
-        public void OLESetData(ref DataObject a, ref short b)
+        public void OLESetData(ref DataObject Data, ref short DataFormat)
         {
             if (this.m_OLESetDataDelegate != null)
             {
-                this.m_OLESetDataDelegate(ref a, ref b);
+                this.m_OLESetDataDelegate(ref Data, ref DataFormat);
             }
         }
 
         /// <summary>
-        /// The handler can set b through its reference, and the value is returned to the grid after
-        /// the call.
+        /// The handler can set DefaultCursors through its reference, and the value is returned to the
+        /// grid after the call.
         /// </summary>
-        public void OLEGiveFeedback(ref int a, ref bool b)
+        public void OLEGiveFeedback(ref int Effect, ref bool DefaultCursors)
         {
             if (this.m_OLEGiveFeedbackDelegate != null)
             {
-                this.m_OLEGiveFeedbackDelegate(ref a, ref b);
+                this.m_OLEGiveFeedbackDelegate(ref Effect, ref DefaultCursors);
             }
         }
 
-        public void OLEStartDrag(ref DataObject a, ref int b)
+        public void OLEStartDrag(ref DataObject Data, ref int AllowedEffects)
         {
             if (this.m_OLEStartDragDelegate != null)
             {
-                this.m_OLEStartDragDelegate(ref a, ref b);
+                this.m_OLEStartDragDelegate(ref Data, ref AllowedEffects);
             }
         }
 
         /// <summary>
-        /// A and b are passed by value and only c is by ref. The handler writes its comparison
-        /// result into c, and if no handler is set, c keeps whatever value the grid supplied.
+        /// Row1 and Row2 are passed by value and only Cmp is by ref. The handler writes its comparison
+        /// result into Cmp, and if no handler is set, Cmp keeps whatever value the grid supplied.
         /// </summary>
-        public void Compare(int a, int b, ref short c)
+        public void Compare(int Row1, int Row2, ref short Cmp)
         {
             if (this.m_CompareDelegate != null)
             {
-                this.m_CompareDelegate(a, b, ref c);
+                this.m_CompareDelegate(Row1, Row2, ref Cmp);
             }
         }
 
@@ -156,51 +156,51 @@ namespace MSFlexGridLib
         /// All four arguments are by value, so changes a handler makes to them do not reach the
         /// grid.
         /// </summary>
-        public void MouseUp(short a, short b, int c, int d)
+        public void MouseUp(short Button, short Shift, int x, int y)
         {
             if (this.m_MouseUpDelegate != null)
             {
-                this.m_MouseUpDelegate(a, b, c, d);
+                this.m_MouseUpDelegate(Button, Shift, x, y);
             }
         }
 
-        public void MouseMove(short a, short b, int c, int d)
+        public void MouseMove(short Button, short Shift, int x, int y)
         {
             if (this.m_MouseMoveDelegate != null)
             {
-                this.m_MouseMoveDelegate(a, b, c, d);
+                this.m_MouseMoveDelegate(Button, Shift, x, y);
             }
         }
 
-        public void MouseDown(short a, short b, int c, int d)
+        public void MouseDown(short Button, short Shift, int x, int y)
         {
             if (this.m_MouseDownDelegate != null)
             {
-                this.m_MouseDownDelegate(a, b, c, d);
+                this.m_MouseDownDelegate(Button, Shift, x, y);
             }
         }
 
         /// <summary>
-        /// Only a is by ref, so a handler can change the key code, while b is read-only for the
-        /// handler.
+        /// Only KeyCode is by ref, so a handler can change the key code, while Shift is read-only for
+        /// the handler.
         /// </summary>
-        public void KeyUp(ref short a, short b)
+        public void KeyUp(ref short KeyCode, short Shift)
         {
             if (this.m_KeyUpDelegate != null)
             {
-                this.m_KeyUpDelegate(ref a, b);
+                this.m_KeyUpDelegate(ref KeyCode, Shift);
             }
         }
 
         /// <summary>
-        /// A handler can replace a, the character code, through its reference before the grid
+        /// A handler can replace KeyAscii, the character code, through its reference before the grid
         /// continues handling the key.
         /// </summary>
-        public void KeyPress(ref short a)
+        public void KeyPress(ref short KeyAscii)
         {
             if (this.m_KeyPressDelegate != null)
             {
-                this.m_KeyPressDelegate(ref a);
+                this.m_KeyPressDelegate(ref KeyAscii);
             }
         }
 
@@ -212,11 +212,11 @@ namespace MSFlexGridLib
             }
         }
 
-        public void KeyDown(ref short a, short b)
+        public void KeyDown(ref short KeyCode, short Shift)
         {
             if (this.m_KeyDownDelegate != null)
             {
-                this.m_KeyDownDelegate(ref a, b);
+                this.m_KeyDownDelegate(ref KeyCode, Shift);
             }
         }
 

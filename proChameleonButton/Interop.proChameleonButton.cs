@@ -82,56 +82,56 @@ namespace proChameleonButton
         /// The control calls every event method on every advised sink, so each method checks its
         /// own delegate and does nothing when that delegate is null.
         /// </summary>
-        public void KeyUp(ref short i, ref short j)
+        public void KeyUp(ref short KeyCode, ref short Shift)
         {
             if ((m_KeyUpDelegate != null))
             {
                 // Parameters are passed by reference in both directions, so a handler that changes
                 // KeyCode or Shift hands the new value back to the control.
-                m_KeyUpDelegate(ref i, ref j);
+                m_KeyUpDelegate(ref KeyCode, ref Shift);
             }
         }
         
-        public void KeyDown(ref short i, ref short j)
+        public void KeyDown(ref short KeyCode, ref short Shift)
         {
             if ((m_KeyDownDelegate != null))
             {
-                m_KeyDownDelegate(ref i, ref j);
+                m_KeyDownDelegate(ref KeyCode, ref Shift);
             }
         }
         
-        public void KeyPress(ref short i)
+        public void KeyPress(ref short KeyAscii)
         {
             if ((m_KeyPressDelegate != null))
             {
                 // A handler may change KeyAscii, and the changed value goes back to the control.
-                m_KeyPressDelegate(ref i);
+                m_KeyPressDelegate(ref KeyAscii);
             }
         }
         
-        public void MouseUp(ref short i, ref short j, ref float k, ref float l)
+        public void MouseUp(ref short Button, ref short Shift, ref float x, ref float y)
         {
             if ((m_MouseUpDelegate != null))
             {
                 // Button, Shift and both coordinates go back to the control after the handler
                 // returns, whether changed or not.
-                m_MouseUpDelegate(ref i, ref j, ref k, ref l);
+                m_MouseUpDelegate(ref Button, ref Shift, ref x, ref y);
             }
         }
         
-        public void MouseMove(ref short i, ref short j, ref float k, ref float l)
+        public void MouseMove(ref short Button, ref short Shift, ref float x, ref float y)
         {
             if ((m_MouseMoveDelegate != null))
             {
-                m_MouseMoveDelegate(ref i, ref j, ref k, ref l);
+                m_MouseMoveDelegate(ref Button, ref Shift, ref x, ref y);
             }
         }
         
-        public void MouseDown(ref short i, ref short j, ref float k, ref float l)
+        public void MouseDown(ref short Button, ref short Shift, ref float x, ref float y)
         {
             if ((m_MouseDownDelegate != null))
             {
-                m_MouseDownDelegate(ref i, ref j, ref k, ref l);
+                m_MouseDownDelegate(ref Button, ref Shift, ref x, ref y);
             }
         }
         
